@@ -25,7 +25,7 @@ public class DRADAFEN_LeaderboardManager : CSingletonMonobehaviour<DRADAFEN_Lead
 			{
 				TopScoreList.Clear();
 
-				List<UM_Score> scoreList = lb.GetScoresList(UM_TimeSpan.ALL_TIME, UM_CollectionType.GLOBAL);
+				List<UM_Score> scoreList = lb.GetScoresList(GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL);
 				for(int i = 0, count = scoreList.Count ; i < count ; i++)
 				{
 					//안드로이드에서 하나의 ID만 사용하는 경우 1,2,3등이 갱신되지 않는 문제를 수정
@@ -74,9 +74,9 @@ public class DRADAFEN_LeaderboardManager : CSingletonMonobehaviour<DRADAFEN_Lead
 
 		if(DRADAFEN_PlatformManager.Instance.IsLogIn())
 		{
-			if(UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, UM_TimeSpan.ALL_TIME, UM_CollectionType.GLOBAL) != null)
+			if(UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL) != null)
 			{
-				leaderboard_score = UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, UM_TimeSpan.ALL_TIME, UM_CollectionType.GLOBAL).LongScore;
+				leaderboard_score = UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL).LongScore;
 			}
 
 			DRADAFEN_Global.Log("SynchronizeHighScore() : Local:" + local_score + ", leaderboard:" + leaderboard_score);
@@ -100,7 +100,7 @@ public class DRADAFEN_LeaderboardManager : CSingletonMonobehaviour<DRADAFEN_Lead
 			{
 				UM_GameServiceManager.ActionScoresListLoaded += OnScoresListLoaded;
 			}
-			UM_GameServiceManager.Instance.LoadTopScores(UltimateMobileSettings.Instance.Leaderboards[0].id, 20, UM_TimeSpan.ALL_TIME, UM_CollectionType.GLOBAL);
+			UM_GameServiceManager.Instance.LoadTopScores(UltimateMobileSettings.Instance.Leaderboards[0].id, 20, GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL);
 		}
 		else
 		{
@@ -129,9 +129,9 @@ public class DRADAFEN_LeaderboardManager : CSingletonMonobehaviour<DRADAFEN_Lead
 		long leaderboard_score = 0;
 		string leaderboard_id = UltimateMobileSettings.Instance.Leaderboards[0].id;
 
-		if(UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, UM_TimeSpan.ALL_TIME, UM_CollectionType.FRIENDS) != null)
+		if(UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, GPBoardTimeSpan.ALL_TIME, GPCollectionType.FRIENDS) != null)
 		{
-			leaderboard_score = UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, UM_TimeSpan.ALL_TIME, UM_CollectionType.FRIENDS).LongScore;
+			leaderboard_score = UM_GameServiceManager.Instance.GetCurrentPlayerScore(leaderboard_id, GPBoardTimeSpan.ALL_TIME, GPCollectionType.FRIENDS).LongScore;
 		}
 
 		// Submits only when the score beats the player's known online score. A missing online

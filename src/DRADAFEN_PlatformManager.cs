@@ -46,7 +46,7 @@ public class DRADAFEN_PlatformManager : CSingletonMonobehaviour<DRADAFEN_Platfor
 
 	public bool IsLogIn()
 	{
-		return SA_Singleton<UM_GameServiceManager>.Instance.ConnectionSate == UM_ConnectionState.CONNECTED;
+		return SA_Singleton<UM_GameServiceManager>.Instance.ConnectionSate == GPConnectionState.STATE_CONNECTED;
 	}
 
 	public void ShareGameResult(int score)
@@ -156,19 +156,19 @@ public class DRADAFEN_PlatformManager : CSingletonMonobehaviour<DRADAFEN_Platfor
 		}
 	}
 	
-	private void OnBackKeyComplete( MNDialogResult result) 
+	private void OnBackKeyComplete( AndroidDialogResult result) 
 	{
 		//parsing result
 		mMobileNativeDialog = null;
 		switch(result) { 
-		case MNDialogResult.YES: 
+		case AndroidDialogResult.YES: 
 			DRADAFEN_Global.Log("Pressed YES Button.");
 			// Set before quitting so the pause and focus callbacks, which can still fire during
 			// shutdown, return early.
 			bQuit=true;
 			Application.Quit();
 			break; 
-		case MNDialogResult.NO: 
+		case AndroidDialogResult.NO: 
 			DRADAFEN_Global.Log("Pressed NO Button.");
 			DRADAFEN_SoundManager.Instance.PauseBGM(false);
 			Time.timeScale = 1;

@@ -58,14 +58,14 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 			if(GameResultUI != null) SetActiveUI(GameResultUI.gameObject, false);
 			if(DebugUI != null) SetActiveUI(DebugUI.gameObject, true);
 			break;
-		case DRADAFEN_UIState.DRADAFEN_UIState_Title:
+		case DRADAFEN_UIState.DRADAFEN_UIState_TitleUI:
 			SetBackground(true, true);
 			if (TitleUI != null)SetActiveUI (TitleUI.gameObject, true);
 			if (IngameUI != null)SetActiveUI (IngameUI.gameObject, false);
 			if (IngamePopupUI != null)SetActiveUI (IngamePopupUI.gameObject, false);
 			if (GameResultUI != null)SetActiveUI (GameResultUI.gameObject, false);
 			break;
-		case DRADAFEN_UIState.DRADAFEN_UIState_Ingame:
+		case DRADAFEN_UIState.DRADAFEN_UIState_IngameUI:
 			SetBackground(false, false);
 			if(TitleUI != null) SetActiveUI(TitleUI.gameObject, false);
 			if (IngameUI != null)SetActiveUI (IngameUI.gameObject, true);
@@ -74,7 +74,7 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 			break;
 		// The in-game screen stays active under the popup, and the popup shows its progress before
 		// UpdateUI refreshes it.
-		case DRADAFEN_UIState.DRADAFEN_UIState_IngameOpenPopup:
+		case DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI:
 			SetBackground(true, true);
 			if(TitleUI != null) SetActiveUI(TitleUI.gameObject, false);
 			if (IngameUI != null)SetActiveUI (IngameUI.gameObject, true);
@@ -85,7 +85,7 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 			}
 			if (GameResultUI != null)SetActiveUI (GameResultUI.gameObject, false);
 			break;
-		case DRADAFEN_UIState.DRADAFEN_UIState_GameResult:
+		case DRADAFEN_UIState.DRADAFEN_UIState_ResultUI:
 			SetBackground(true, true);
 			if (TitleUI != null)SetActiveUI (TitleUI.gameObject, false);
 			if (IngameUI != null)SetActiveUI (IngameUI.gameObject, false);
@@ -106,7 +106,7 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 	{
 		switch(state)
 		{
-		case DRADAFEN_UIState.DRADAFEN_UIState_Title:
+		case DRADAFEN_UIState.DRADAFEN_UIState_TitleUI:
 			if(TitleUI != null)
 			{
 				DRADAFEN_TitleUI title = TitleUI.GetComponent<DRADAFEN_TitleUI>();
@@ -116,7 +116,7 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 				}
 			}
 			break;
-		case DRADAFEN_UIState.DRADAFEN_UIState_Ingame:
+		case DRADAFEN_UIState.DRADAFEN_UIState_IngameUI:
 			if(IngameUI!=null)
 			{
 				DRADAFEN_IngameUI ingame = IngameUI.GetComponent<DRADAFEN_IngameUI>();
@@ -126,7 +126,7 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 				}
 			}
 			break;
-		case DRADAFEN_UIState.DRADAFEN_UIState_IngameOpenPopup:
+		case DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI:
 			if(IngamePopupUI!=null)
 			{
 				DRADAFEN_IngamePopupUI ingamepopup = IngamePopupUI.GetComponent<DRADAFEN_IngamePopupUI>();
@@ -136,7 +136,7 @@ public class DRADAFEN_UIManager : CSingletonMonobehaviour<DRADAFEN_UIManager>
 				}
 			}
 			break;
-		case DRADAFEN_UIState.DRADAFEN_UIState_GameResult:
+		case DRADAFEN_UIState.DRADAFEN_UIState_ResultUI:
 			if(GameResultUI!=null)
 			{
 				DRADAFEN_GameResultUI gameresult = GameResultUI.GetComponent<DRADAFEN_GameResultUI>();

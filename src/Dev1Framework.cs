@@ -151,7 +151,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 			case DRADAFEN_GameState.DRADAFEN_GameState_TITLE:					// 타이틀
 				Title ();
 				break ;
-			case DRADAFEN_GameState.DRADAFEN_GameState_GAME_START:			// 게임 시작.
+			case DRADAFEN_GameState.DRADAFEN_GameState_GAME_PLAYING:			// 게임 시작.
 				GameStart ();
 				break ;
 			case DRADAFEN_GameState.DRADAFEN_GameState_GAME_OVER:				// 게임 오버 - 이어하기등 처리
@@ -332,13 +332,13 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 	//점수 갱신
 	public void SetScore (int score, string unitString = null)
 	{
+		int addScore = score - GameScore;
 		GameScore = score;
 		ScoreUnit = unitString;
 		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.UpdateUI(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI);
 		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(GameScore, ACHIEVEMENT_TYPE.SCORE);
-		// GameScore was already set to score, so this difference is always 0 and the accumulated
-		// value added is 0.
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(score - GameScore > 0 ? score - GameScore : 0, ACHIEVEMENT_TYPE.ACCUM_SCORE);
+		// Only a rise over the previous score is added to the accumulated value.
+		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(addScore > 0 ? addScore : 0, ACHIEVEMENT_TYPE.ACCUM_SCORE);
 	}
 
 	public void AccumScore(int count)

@@ -1,0 +1,38 @@
+// Stand-in for the Google ads plugin: a banner that loads on a later frame.
+using UnityEngine;
+
+public class GoogleMobileAdBanner
+{
+	public bool ShowOnLoad = true;
+	public bool IsLoaded { get; private set; }
+	public bool IsVisible { get; private set; }
+
+	public GoogleMobileAdBanner()
+	{
+		Engine.Later(() =>
+		{
+			IsLoaded = true;
+			if(ShowOnLoad)
+			{
+				Show();
+			}
+		});
+	}
+
+	public void Refresh()
+	{
+		Debug.Log("[Banner] refresh");
+	}
+
+	public void Show()
+	{
+		IsVisible = true;
+		Debug.Log("[Banner] show");
+	}
+
+	public void Hide()
+	{
+		IsVisible = false;
+		Debug.Log("[Banner] hide");
+	}
+}

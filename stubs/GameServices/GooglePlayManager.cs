@@ -1,0 +1,7 @@
+// Stand-in for the mobile game-service plugin: Google Play events.
+using System;
+
+public static class GooglePlayManager
+{
+	public static Action<GooglePlayResult> ActionAchievementsLoaded;
+}

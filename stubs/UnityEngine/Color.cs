@@ -1,0 +1,17 @@
+// Stand-in for the Unity engine: an RGBA colour.
+namespace UnityEngine
+{
+	public struct Color
+	{
+		public float r, g, b, a;
+		public static readonly Color white = new Color(1, 1, 1, 1);
+
+		public Color(float r, float g, float b, float a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine: a fixed portrait screen.
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		public static int width { get; private set; } = 1080;
+		public static int height { get; private set; } = 1920;
+
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			Screen.width = width;
+			Screen.height = height;
+		}
+	}
+}
