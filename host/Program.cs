@@ -57,7 +57,7 @@ public static class Program
 			switch(words[0])
 			{
 			case "click":
-				GameObject target = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == words[1]);
+				GameObject target = GameObject.Find(words[1]);
 				if(target == null) Console.WriteLine("no shown object " + words[1]);
 				else target.SendMessage(words[2], words.Length > 3 ? words[3] : null);
 				break;

@@ -81,6 +81,7 @@ public class UM_GameServiceManager : SA_Singleton<UM_GameServiceManager>
 		{
 			return;
 		}
+		Debug.Log("[Leaderboard] submit " + id + " " + score);
 		UM_Score kept = GetCurrentPlayerScore(id, GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL);
 		if(kept == null)
 		{

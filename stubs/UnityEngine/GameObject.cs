@@ -40,6 +40,11 @@ namespace UnityEngine
 			get { return transform.root.gameObject.asset; }
 		}
 
+		public static GameObject Find(string name)
+		{
+			return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+		}
+
 		public void SetActive(bool value)
 		{
 			if(active == value) return;
