@@ -237,7 +237,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 	{
 		DRADAFEN_Global.Log("GameStart");
 		DRADAFEN_UnityAdsManager.CheckInitialize();
-		// Returning from the continue popup reuses GAME_START. This check stops a continued run
+		// Returning from the continue popup reuses GAME_PLAYING. This check stops a continued run
 		// from counting as a new play.
 		if(CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.uiState != DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI)
 		{

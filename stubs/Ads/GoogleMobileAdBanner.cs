@@ -5,7 +5,6 @@ public class GoogleMobileAdBanner
 {
 	public bool ShowOnLoad = true;
 	public bool IsLoaded { get; private set; }
-	public bool IsVisible { get; private set; }
 
 	public GoogleMobileAdBanner()
 	{
@@ -26,13 +25,11 @@ public class GoogleMobileAdBanner
 
 	public void Show()
 	{
-		IsVisible = true;
 		Debug.Log("[Banner] show");
 	}
 
 	public void Hide()
 	{
-		IsVisible = false;
 		Debug.Log("[Banner] hide");
 	}
 }

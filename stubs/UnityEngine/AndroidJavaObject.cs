@@ -18,7 +18,7 @@ namespace UnityEngine
 
 		public T Call<T>(string methodName, params object[] args)
 		{
-			Debug.Log("[Java] " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+			Debug.Log("[Java] " + className + "." + methodName + "(" + string.Join(", ", System.Array.ConvertAll(args, a => a is string s && s.Length > 40 ? s.Substring(0, 40) + "... (" + s.Length + " chars)" : a)) + ")");
 			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + methodName) : default(T);
 		}
 

@@ -5,32 +5,25 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying { get; private set; }
 
 		public void Play()
 		{
 			Debug.Log("[Sound] " + clip?.name + (loop ? " (loop)" : ""));
-			isPlaying = clip != null;
 		}
 
 		public void PlayOneShot(AudioClip oneShot)
 		{
-			Debug.Log("[Sound] " + oneShot?.name);
+			Debug.Log("[Sound] " + oneShot.name);
 		}
 
 		public void Pause()
 		{
-			isPlaying = false;
+			Debug.Log("[Sound] pause " + clip?.name);
 		}
 
 		public void UnPause()
 		{
-			isPlaying = clip != null;
-		}
-
-		public void Stop()
-		{
-			isPlaying = false;
+			Debug.Log("[Sound] resume " + clip?.name);
 		}
 	}
 }

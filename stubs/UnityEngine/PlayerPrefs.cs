@@ -27,16 +27,6 @@ namespace UnityEngine
 			values[key] = value;
 		}
 
-		public static bool HasKey(string key)
-		{
-			return values.ContainsKey(key);
-		}
-
-		public static void DeleteAll()
-		{
-			values.Clear();
-		}
-
 		public static void Save()
 		{
 			if(file != null) File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
