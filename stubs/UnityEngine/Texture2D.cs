@@ -40,7 +40,7 @@ namespace UnityEngine
 			}
 			var png = new MemoryStream();
 			png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-			Chunk(png, "IHDR", Big(width).Concat(Big(height)).Concat(new byte[] { 8, 2, 0, 0, 0 }).ToArray());
+			Chunk(png, "IHDR", Big((uint)width).Concat(Big((uint)height)).Concat(new byte[] { 8, 2, 0, 0, 0 }).ToArray());
 			Chunk(png, "IDAT", raw.ToArray());
 			Chunk(png, "IEND", new byte[0]);
 			return png.ToArray();
@@ -49,11 +49,6 @@ namespace UnityEngine
 		static byte[] Big(uint v)
 		{
 			return new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
-		}
-
-		static byte[] Big(int v)
-		{
-			return Big((uint)v);
 		}
 
 		static void Chunk(Stream s, string type, byte[] data)
@@ -65,7 +60,7 @@ namespace UnityEngine
 				crc ^= b;
 				for(int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
 			}
-			s.Write(Big(data.Length));
+			s.Write(Big((uint)data.Length));
 			s.Write(body);
 			s.Write(Big(~crc));
 		}
