@@ -157,6 +157,10 @@ public class JobTests : GameTest
 		Assert.Contains("[Achievements] achievement_richman: 10%", log);
 		Assert.Contains(log, l => l.StartsWith("[Share]") && l.Contains("I got 3 scores"));
 		Assert.Contains("OpenURL: market://details?id=local.paperbin", log);
+		DRADAFEN_AdmobManager.Instance.FocusOut();
+		Assert.Equal("[Banner] hide", log.Last());
+		DRADAFEN_AdmobManager.Instance.FocusIn();
+		Assert.Equal("[Banner] show", log.Last());
 
 		Framework.ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_PROMOTION);
 		Assert.Contains("[Ads] interstitial", log);
@@ -182,5 +186,106 @@ public class JobTests : GameTest
 
 		GameObject.Find("DebugButton").SendMessage("isDebug");
 		Assert.False(Main._debugText.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TheGuidePopupOpensClosesAndTakesTheBackKey()
+	{
+		Boot();
+		GameObject guide = UI.TitleUI.GameGuidePopup;
+		UI.TitleUI.ClickedGuideOpenButton();
+		Assert.True(guide.activeSelf);
+		UI.TitleUI.ClickedGuideCloseButton();
+		Assert.False(guide.activeSelf);
+
+		UI.TitleUI.ClickedGuideOpenButton();
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(0.1f);
+		Assert.False(guide.activeSelf);
+		Assert.Null(MobileNativeDialog.Current);
+	}
+
+	[Fact]
+	public void TheResultButtonsGoOnOrStartANewGame()
+	{
+		StartWithIntroGoal();
+		Miss();
+		UI.IngamePopupUI.ClickedNoButton();
+		Assert.Contains("[Sound] FX_UI_NEWRECORD", log);
+
+		GameObject buttons = GameObject.Find("GameOverButtonTest");
+		buttons.SendMessage("flowButton");
+		Assert.Equal(DRADAFEN_GameState.DRADAFEN_GameState_GAME_PLAYING, Framework.gameState);
+		Assert.Equal(1, Framework.GameScore);
+
+		log.Clear();
+		Miss();
+		Assert.Equal(DRADAFEN_GameState.DRADAFEN_GameState_GAME_RESULT, Framework.gameState);
+		Assert.DoesNotContain("[Sound] FX_UI_NEWRECORD", log);
+
+		int plays = Framework.GamePlayCount;
+		buttons.SendMessage("refreshButton");
+		Assert.Equal(0, Framework.GameScore);
+		Assert.Equal(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI, UI.uiState);
+		Assert.Equal(plays + 1, Framework.GamePlayCount);
+		Assert.Equal(Framework.GameContinueInitCount, Framework.GameContinueAvailableCount);
+	}
+
+	[Fact]
+	public void SharingAFileAndTheScreenGoesThroughTheJavaBridge()
+	{
+		Boot();
+		DRADAFEN_PlatformManager.Instance.ShareImageFromFile("/sdcard/shot.png");
+		Assert.Contains("[Java] android.net.Uri.parse(file:///sdcard/shot.png)", log);
+		Assert.Contains(log, l => l.StartsWith("[Java] com.unity3d.player.UnityPlayer.currentActivity.startActivity("));
+
+		GameObject.Find("WYAndroidNative").SendMessage("TestShareScreenShot");
+		Engine.Frame();
+		string call = log.Single(l => l.Contains(".startShareScreenShot(Hello Share Intent, "));
+		byte[] png = System.Convert.FromBase64String(call.Split(", ")[3].Split("...")[0]);
+		Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
+		Assert.Equal(Screen.width, png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19]);
+		Assert.Equal(Screen.height, png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23]);
+	}
+
+	[Fact]
+	public void TheScreenLogKeepsTheLastTenLines()
+	{
+		Engine.AddScene(0, () =>
+		{
+			Scenes.BuildBoot();
+			Framework.IsShowScreenLogMessage = true;
+		});
+		Boot();
+		Assert.Contains("Title", UI.DebugUI.LogLabel.text.Split("\n"));
+
+		for(int i = 0; i < 12; i++) DRADAFEN_Global.Log("line " + i);
+		Assert.Equal(string.Join("\n", Enumerable.Range(2, 10).Select(i => "line " + i)), UI.DebugUI.LogLabel.text);
+	}
+
+	[Fact]
+	public void TheUtilitiesSwitchListenersSortParticlesAndShowThePreloader()
+	{
+		Boot();
+		AudioListener listener = Object.FindObjectOfType<AudioListener>();
+		DRADAFEN_Global.SetAudioListener(false);
+		Assert.False(listener.enabled);
+		DRADAFEN_Global.SetAudioListener(true);
+		Assert.False(listener.enabled);
+
+		ParticleSortingOrder particle = Main._missParticle.GetComponent<ParticleSortingOrder>();
+		particle.m_ArrParticleRender = new[] { particle.gameObject.AddComponent<ParticleRenderer>(), particle.gameObject.AddComponent<ParticleRenderer>() };
+		particle.SetOrder(3);
+		Assert.All(particle.m_ArrParticleRender, r => Assert.Equal(3, r.sortingOrder));
+		particle.m_isTestOrder = true;
+		particle.m_Order = 5;
+		Main._missParticle.SetActive(true);
+		Engine.Frame();
+		Assert.All(particle.m_ArrParticleRender, r => Assert.Equal(5, r.sortingOrder));
+
+		DRADAFEN_PlatformManager.Instance.SetPreloader(true);
+		Assert.Equal("[Preloader] LOADING: Loading... Please Wait", log.Last());
+		DRADAFEN_PlatformManager.Instance.SetPreloader(false);
+		Assert.Equal("[Preloader] hidden", log.Last());
 	}
 }
