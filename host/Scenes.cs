@@ -104,7 +104,9 @@ public static class Scenes
 		floor.AddComponent<BoxCollider>().size = new Vector3(40, 1, 40);
 		main._backgroundObject = Add<Background>("Background").gameObject;
 		main._backgroundObject.AddComponent<Animator>().AddClip("isBackFlash", 0.3f, "finishBackFlashAni");
-		main._missParticle = Hidden(Add<ParticleSortingOrder>("MissParticle"));
+		ParticleSortingOrder missParticle = Add<ParticleSortingOrder>("MissParticle");
+		missParticle.m_ArrParticleRender = new[] { missParticle.gameObject.AddComponent<ParticleRenderer>() };
+		main._missParticle = Hidden(missParticle);
 		main._debugText = Add<Text>("DebugText");
 		Hidden(main._debugText);
 

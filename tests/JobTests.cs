@@ -274,7 +274,6 @@ public class JobTests : GameTest
 		Assert.False(listener.enabled);
 
 		ParticleSortingOrder particle = Main._missParticle.GetComponent<ParticleSortingOrder>();
-		particle.m_ArrParticleRender = new[] { particle.gameObject.AddComponent<ParticleRenderer>(), particle.gameObject.AddComponent<ParticleRenderer>() };
 		particle.SetOrder(3);
 		Assert.All(particle.m_ArrParticleRender, r => Assert.Equal(3, r.sortingOrder));
 		particle.m_isTestOrder = true;
