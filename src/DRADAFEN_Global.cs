@@ -34,9 +34,7 @@ public class DRADAFEN_Global : MonoBehaviour {
 		{
 			for ( int index = 0; index < listeners.Length; index++ )
 			{
-				// Listeners that are already disabled or inactive are skipped, so passing true
-				// never turns on a listener that was off before this call.
-				if( listeners[index] && listeners[index].enabled && listeners[index].gameObject.activeInHierarchy )
+				if( listeners[index] && listeners[index].gameObject.activeInHierarchy )
 				{
 					listeners[index].enabled = isEnable;
 				}

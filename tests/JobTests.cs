@@ -271,7 +271,7 @@ public class JobTests : GameTest
 		DRADAFEN_Global.SetAudioListener(false);
 		Assert.False(listener.enabled);
 		DRADAFEN_Global.SetAudioListener(true);
-		Assert.False(listener.enabled);
+		Assert.True(listener.enabled);
 
 		ParticleSortingOrder particle = Main._missParticle.GetComponent<ParticleSortingOrder>();
 		particle.SetOrder(3);
