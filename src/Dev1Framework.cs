@@ -34,7 +34,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 	public bool IsFirstLogin;
 	[HideInInspector]
 	public bool IsEnableBackKey;
-	[HeaderAttribute("[AD Settings]")]
+	[Header("[AD Settings]")]
 	[Tooltip("전면광고 노출 간격")]
 	public int InterstitialIntervalCount = 7;
 	[Tooltip("전면광고 노출 간격 최대치")]
@@ -93,7 +93,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 	/// Indexed by (int)DRADAFEN_GameState, so the array needs at least as many slots as the enum has
 	/// values, or the delegate lookup throws.
 	/// </summary>
-	public static OnGameStateDelegate[] GameStateDelegates = new OnGameStateDelegate[8];
+	public static OnGameStateDelegate[] GameStateDelegates = new OnGameStateDelegate[(int)DRADAFEN_GameState.DRADAFEN_GameState_STATE_MAX];
 
 	void Awake()
 	{
