@@ -140,7 +140,7 @@ public class CollectionListView : CSingletonMonobehaviour<CollectionListView>
 	{
 		// PlaySE returns the clip length; waiting in unscaled time lets the click sound finish
 		// even when timeScale is 0.
-		float clipLength = CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+		float clipLength = DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 		
 		float timeElapsed = 0f;
 		while (timeElapsed < clipLength)

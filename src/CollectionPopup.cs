@@ -50,7 +50,7 @@ public class CollectionPopup : MonoBehaviour {
 		// When ads are unavailable, fall back to No so collectionFail still runs.
 		if (DRADAFEN_UnityAdsManager.isInitialized && DRADAFEN_UnityAdsManager.IsReady()){
             //SE start
-            CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+            DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 
             this.gameObject.SetActive(false);
 
@@ -68,7 +68,7 @@ public class CollectionPopup : MonoBehaviour {
         this._isTimeOver = false;
 
         //SE start
-        CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+        DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 
         this.gameObject.SetActive(false);
         GameMainManager.Instance.collectionFail();

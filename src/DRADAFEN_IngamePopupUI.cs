@@ -47,7 +47,7 @@ public class DRADAFEN_IngamePopupUI : MonoBehaviour
 
 		if(DRADAFEN_UnityAdsManager.isInitialized && DRADAFEN_UnityAdsManager.IsReady())
 		{
-			CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+			DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 
 			gameObject.SetActive(false);
 
@@ -65,7 +65,7 @@ public class DRADAFEN_IngamePopupUI : MonoBehaviour
 	{
 		mIsTimeOver = false;
 
-		CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+		DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 
 		gameObject.SetActive(false);
 		Dev1Framework.Instance.ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_GAME_RESULT);

@@ -85,13 +85,13 @@ public class DRADAFEN_LeaderboardManager : CSingletonMonobehaviour<DRADAFEN_Lead
 			if(leaderboard_score > local_score)
 			{
 				CSingleton<DRADAFEN_Prefs>.Instance.SetInt(DRADAFEN_LeaderboardManager.Instance.GetHighScoreKey(), (int)leaderboard_score);
-				CSingletonMonobehaviour<Dev1Framework>.Instance.HighScore = (int)leaderboard_score;
+				Dev1Framework.Instance.HighScore = (int)leaderboard_score;
 			}
 			else
 			{
 				CSingleton<DRADAFEN_Prefs>.Instance.SetInt(DRADAFEN_LeaderboardManager.Instance.GetHighScoreKey(), local_score);
 				SubmitScore(local_score);
-				CSingletonMonobehaviour<Dev1Framework>.Instance.HighScore = local_score;
+				Dev1Framework.Instance.HighScore = local_score;
 			}
 
 			// Subscribes only if nothing is attached yet, to avoid stacking duplicate handlers
@@ -105,7 +105,7 @@ public class DRADAFEN_LeaderboardManager : CSingletonMonobehaviour<DRADAFEN_Lead
 		else
 		{
 			CSingleton<DRADAFEN_Prefs>.Instance.SetInt(DRADAFEN_LeaderboardManager.Instance.GetHighScoreKey(), local_score);
-			CSingletonMonobehaviour<Dev1Framework>.Instance.HighScore = local_score;
+			Dev1Framework.Instance.HighScore = local_score;
 		}
 
 		if(DRADAFEN_UIManager.Instance.uiState == DRADAFEN_UIState.DRADAFEN_UIState_TitleUI)

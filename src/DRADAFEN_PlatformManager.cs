@@ -34,10 +34,10 @@ public class DRADAFEN_PlatformManager : CSingletonMonobehaviour<DRADAFEN_Platfor
 		DRADAFEN_Global.Log("DRADAFEN_PlatformManager.Login()");
 		// Disconnecting first and then subscribing before Connect means a connection that
 		// completes during Connect still reaches the handlers.
-		SA_Singleton<UM_GameServiceManager>.Instance.Disconnect();
+		UM_GameServiceManager.Instance.Disconnect();
 		UM_GameServiceManager.OnPlayerConnected += OnPlayerConnected;
 		UM_GameServiceManager.OnPlayerDisconnected += OnPlayerDisconnected;
-		SA_Singleton<UM_GameServiceManager>.Instance.Connect();
+		UM_GameServiceManager.Instance.Connect();
 		// If the service already reports connected, the event may not fire again, so the handler
 		// is run directly; it unsubscribes itself, so it runs once per Login.
 		if(IsLogIn())
@@ -46,7 +46,7 @@ public class DRADAFEN_PlatformManager : CSingletonMonobehaviour<DRADAFEN_Platfor
 
 	public bool IsLogIn()
 	{
-		return SA_Singleton<UM_GameServiceManager>.Instance.ConnectionSate == GPConnectionState.STATE_CONNECTED;
+		return UM_GameServiceManager.Instance.ConnectionSate == GPConnectionState.STATE_CONNECTED;
 	}
 
 	public void ShareGameResult(int score)
@@ -207,7 +207,7 @@ public class DRADAFEN_PlatformManager : CSingletonMonobehaviour<DRADAFEN_Platfor
 		
 		// Without a connection the loading screen is hidden, so a failed sign-in does not leave it
 		// covering the game.
-		if (!SA_Singleton<UM_GameServiceManager>.Instance.IsConnected)
+		if (!UM_GameServiceManager.Instance.IsConnected)
 			DRADAFEN_UIManager.Instance.showLoadingUI (false);	
 	}
 	

@@ -38,19 +38,19 @@ public class DRADAFEN_TitleUI : MonoBehaviour
 
 	public void ClickedStartButton()
 	{
-		CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+		DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 		GameMainManager.Instance.loadingGameState(GameMainManager.GameState.TAG_GAMESTATE_RESTART);
 	}
 
 	public void ClickedGuideOpenButton()
 	{
-		CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+		DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 		GameGuidePopup.SetActive(true);
 	}
 
 	public void ClickedGuideCloseButton()
 	{
-		CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_BUTTON");
+		DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_BUTTON");
 		GameGuidePopup.SetActive(false);
 	}
 }

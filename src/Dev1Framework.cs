@@ -138,7 +138,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 				Init ();
 				break ;
 			case DRADAFEN_GameState.DRADAFEN_GameState_INTRO:					// Intro
-				CSingletonMonobehaviour<DRADAFEN_SplashManager>.Instance.StartSplash();
+				DRADAFEN_SplashManager.Instance.StartSplash();
 				break;
 			case DRADAFEN_GameState.DRADAFEN_GameState_LOGIN:					// Ingame에서 로그인
 				// Login is delayed one second. It runs only on the first login after INIT, because
@@ -179,19 +179,19 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 	//초기화(각종 매니저 초기화), 게임 초기화
 	private void Init ()
 	{
-		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_Init, false);
-		CSingletonMonobehaviour<DRADAFEN_PlatformManager>.Instance.InitPlatform();
+		DRADAFEN_UIManager.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_Init, false);
+		DRADAFEN_PlatformManager.Instance.InitPlatform();
 		GamePlayCount = 0;
 		IsFirstLogin = true;
 		IsEnableBackKey = false;
 		if(IsInitHighScore)
 		{
-			CSingleton<DRADAFEN_Prefs>.Instance.SetInt(CSingletonMonobehaviour<DRADAFEN_LeaderboardManager>.Instance.GetHighScoreKey(), 0);
+			CSingleton<DRADAFEN_Prefs>.Instance.SetInt(DRADAFEN_LeaderboardManager.Instance.GetHighScoreKey(), 0);
 		}
 
 		// Init moves on to INTRO at once, so both the INIT handlers and the INTRO handlers run
 		// within this one call.
-		CSingletonMonobehaviour<Dev1Framework>.Instance.ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_INTRO);
+		Instance.ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_INTRO);
 	}
 
 	public void InitGame()
@@ -211,7 +211,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 			return;
 		}
 
-		CSingletonMonobehaviour<DRADAFEN_PlatformManager>.Instance.Login();
+		DRADAFEN_PlatformManager.Instance.Login();
 	}
 
 	//공지, 프로모션 배너, 추가 기능
@@ -228,7 +228,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		DRADAFEN_Global.Log("Title");
 
 		InitGame();
-		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_TitleUI, false);
+		DRADAFEN_UIManager.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_TitleUI, false);
 		ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_LOGIN);
 	}
 
@@ -239,18 +239,18 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		DRADAFEN_UnityAdsManager.CheckInitialize();
 		// Returning from the continue popup reuses GAME_PLAYING. This check stops a continued run
 		// from counting as a new play.
-		if(CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.uiState != DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI)
+		if(DRADAFEN_UIManager.Instance.uiState != DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI)
 		{
-			CSingletonMonobehaviour<Dev1Framework>.Instance.IncreasePlayCount();
-			bool isShowAD = CSingletonMonobehaviour<DRADAFEN_AdmobManager>.Instance.IsShowInterstitialAD();
+			Instance.IncreasePlayCount();
+			bool isShowAD = DRADAFEN_AdmobManager.Instance.IsShowInterstitialAD();
 			if(isShowAD)
 			{
-				CSingletonMonobehaviour<DRADAFEN_AdmobManager>.Instance.LoadInterstitialAd();
+				DRADAFEN_AdmobManager.Instance.LoadInterstitialAd();
 			}
 
 			GoogleAnalytics.SendGamePlay();
 		}
-		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI, false);
+		DRADAFEN_UIManager.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI, false);
 	}
 
 	public void GameOver()
@@ -260,11 +260,11 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		if(GameContinueAvailableCount > 0)
 		{
 			GameContinueAvailableCount--;
-			CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI, false);
+			DRADAFEN_UIManager.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_IngamePopupUI, false);
 		}
 		else
 		{
-			CSingletonMonobehaviour<Dev1Framework>.Instance.ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_GAME_RESULT);
+			Instance.ProcessGameState(DRADAFEN_GameState.DRADAFEN_GameState_GAME_RESULT);
 		}
 	}
 	//결과 화면
@@ -274,13 +274,13 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		CheckHighScore();
 
 		//결과 화면 표시
-		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_ResultUI, false);
+		DRADAFEN_UIManager.Instance.SetUIState(DRADAFEN_UIState.DRADAFEN_UIState_ResultUI, false);
 
 		//전면 광고 표시
-		bool isShowAD = CSingletonMonobehaviour<DRADAFEN_AdmobManager>.Instance.IsShowInterstitialAD();
+		bool isShowAD = DRADAFEN_AdmobManager.Instance.IsShowInterstitialAD();
 		if(isShowAD)
 		{
-			CSingletonMonobehaviour<DRADAFEN_AdmobManager>.Instance.ShowInterstitialAd();
+			DRADAFEN_AdmobManager.Instance.ShowInterstitialAd();
 			// Each shown interstitial widens the gap before the next by a step that grows by 1 up
 			// to InterstitialIntervalMaxCount. For example, 7 becomes 7+8=15, then 15+9=24, then
 			// 24+10=34.
@@ -292,7 +292,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 			InterstitialIntervalCount += InterstitialIntervalFixCnt;
 		}
 
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(1, ACHIEVEMENT_TYPE.PLAYCOUNT);
+		DRADAFEN_AchievementManager.Instance.IncreaseAchievement(1, ACHIEVEMENT_TYPE.PLAYCOUNT);
 	}
 
 	//최고기록 갱신 체크
@@ -303,9 +303,9 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		if(GameScore > HighScore)
 		{
 			HighScore = GameScore;
-			CSingleton<DRADAFEN_Prefs>.Instance.SetInt(CSingletonMonobehaviour<DRADAFEN_LeaderboardManager>.Instance.GetHighScoreKey(), HighScore);
-			CSingletonMonobehaviour<DRADAFEN_LeaderboardManager>.Instance.SynchronizeHighScore();
-			CSingletonMonobehaviour<DRADAFEN_SoundManager>.Instance.PlaySE("FX_UI_NEWRECORD");
+			CSingleton<DRADAFEN_Prefs>.Instance.SetInt(DRADAFEN_LeaderboardManager.Instance.GetHighScoreKey(), HighScore);
+			DRADAFEN_LeaderboardManager.Instance.SynchronizeHighScore();
+			DRADAFEN_SoundManager.Instance.PlaySE("FX_UI_NEWRECORD");
 		}
 	}
 
@@ -315,7 +315,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		ScoreUnit = "m";
 		GameScore = 0;
 
-		CSingletonMonobehaviour<DRADAFEN_LeaderboardManager>.Instance.SynchronizeHighScore();
+		DRADAFEN_LeaderboardManager.Instance.SynchronizeHighScore();
 	}
 
 	//점수 갱신
@@ -324,9 +324,9 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		GameScore += addScore;
 		// A null unitString clears the unit. It does not keep the previous one.
 		ScoreUnit = unitString;
-		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.UpdateUI(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI);
+		DRADAFEN_UIManager.Instance.UpdateUI(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI);
 
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(GameScore, ACHIEVEMENT_TYPE.SCORE);
+		DRADAFEN_AchievementManager.Instance.IncreaseAchievement(GameScore, ACHIEVEMENT_TYPE.SCORE);
 	}
 
 	//점수 갱신
@@ -335,15 +335,15 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 		int addScore = score - GameScore;
 		GameScore = score;
 		ScoreUnit = unitString;
-		CSingletonMonobehaviour<DRADAFEN_UIManager>.Instance.UpdateUI(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI);
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(GameScore, ACHIEVEMENT_TYPE.SCORE);
+		DRADAFEN_UIManager.Instance.UpdateUI(DRADAFEN_UIState.DRADAFEN_UIState_IngameUI);
+		DRADAFEN_AchievementManager.Instance.IncreaseAchievement(GameScore, ACHIEVEMENT_TYPE.SCORE);
 		// Only a rise over the previous score is added to the accumulated value.
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(addScore > 0 ? addScore : 0, ACHIEVEMENT_TYPE.ACCUM_SCORE);
+		DRADAFEN_AchievementManager.Instance.IncreaseAchievement(addScore > 0 ? addScore : 0, ACHIEVEMENT_TYPE.ACCUM_SCORE);
 	}
 
 	public void AccumScore(int count)
 	{
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAchievement(count, ACHIEVEMENT_TYPE.ACCUM_SCORE);
+		DRADAFEN_AchievementManager.Instance.IncreaseAchievement(count, ACHIEVEMENT_TYPE.ACCUM_SCORE);
 	}
 
 	//점수 갱신
@@ -351,7 +351,7 @@ public class Dev1Framework : CSingletonMonobehaviour<Dev1Framework>
 	{
 		GameObjectCount += count;
 
-		CSingletonMonobehaviour<DRADAFEN_AchievementManager>.Instance.IncreaseAccumObject(objName, count);
+		DRADAFEN_AchievementManager.Instance.IncreaseAccumObject(objName, count);
 
 	}
 	#endregion
