@@ -32,40 +32,40 @@ public class GameEffectAniCallback : MonoBehaviour {
     /// </summary>
     public void isDebug(){
         Transform debugText = this.gameObject.transform.FindChild("debugText");
-        bool flag = !debugText.GetComponent<Text>().gameObject.activeSelf;
+        bool isOn = !debugText.GetComponent<Text>().gameObject.activeSelf;
         
-        debugText.GetComponent<Text>().gameObject.SetActive(flag);
+        debugText.GetComponent<Text>().gameObject.SetActive(isOn);
         Transform defaultText = this.gameObject.transform.FindChild("defaultText");
-        defaultText.GetComponent<Text>().gameObject.SetActive(!flag);
+        defaultText.GetComponent<Text>().gameObject.SetActive(!isOn);
         
-        GameMainManager.Instance.isDebugMode = flag;
-        GameMainManager.Instance.setTextAngle(flag);
+        GameMainManager.Instance.isDebugMode = isOn;
+        GameMainManager.Instance.setTextAngle(isOn);
     }
 
     public void isCleanDebug(){
         Transform debugText = this.gameObject.transform.FindChild("debugText");
-        bool flag = !debugText.GetComponent<Text>().gameObject.activeSelf;
+        bool isOn = !debugText.GetComponent<Text>().gameObject.activeSelf;
         
-        debugText.GetComponent<Text>().gameObject.SetActive(flag);
+        debugText.GetComponent<Text>().gameObject.SetActive(isOn);
         Transform defaultText = this.gameObject.transform.FindChild("defaultText");
-        defaultText.GetComponent<Text>().gameObject.SetActive(!flag);
+        defaultText.GetComponent<Text>().gameObject.SetActive(!isOn);
         
-        GameMainManager.Instance._isCleanDebug = flag;
+        GameMainManager.Instance._isCleanDebug = isOn;
     }
 
     public void isWindDebug(){
         Transform debugText = this.gameObject.transform.FindChild("debugText");
-        bool flag = !debugText.GetComponent<Text>().gameObject.activeSelf;
+        bool isOn = !debugText.GetComponent<Text>().gameObject.activeSelf;
         
-        debugText.GetComponent<Text>().gameObject.SetActive(flag);
+        debugText.GetComponent<Text>().gameObject.SetActive(isOn);
         Transform defaultText = this.gameObject.transform.FindChild("defaultText");
-        defaultText.GetComponent<Text>().gameObject.SetActive(!flag);
+        defaultText.GetComponent<Text>().gameObject.SetActive(!isOn);
         
         // The Image child is shown only while wind debug is on.
         Transform Image = this.gameObject.transform.FindChild("Image");
-        Image.gameObject.SetActive(flag);
+        Image.gameObject.SetActive(isOn);
 
-        GameMainManager.Instance._isWindDebug = flag;
+        GameMainManager.Instance._isWindDebug = isOn;
     }
 
     public void introClick(){

@@ -234,8 +234,8 @@ public class GameMainManager : CSingletonMonobehaviour<GameMainManager>
 		Time.timeScale = 1f;
 	}
 
-	public void setTextAngle(bool flag)
+	public void setTextAngle(bool isActive)
 	{
-		_debugText.gameObject.SetActive(flag);
+		_debugText.gameObject.SetActive(isActive);
 	}
 }
