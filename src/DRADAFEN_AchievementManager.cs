@@ -77,7 +77,7 @@ public class DRADAFEN_AchievementManager : CSingletonMonobehaviour<DRADAFEN_Achi
 
 			// Progress is sent as a percent of the goal. For example, a value of 45 against a goal
 			// of 30 gives 150.
-			float percent = ((float)value / (float)achievementList[i].goal) * 100;
+			float percent = ((float)value / achievementList[i].goal) * 100;
 			
 			if(type == ACHIEVEMENT_TYPE.SCORE)
 			{
@@ -118,7 +118,7 @@ public class DRADAFEN_AchievementManager : CSingletonMonobehaviour<DRADAFEN_Achi
 			// ACCUM_OBJECT entries match only when objName equals the achievement name exactly.
 			if(objName.Equals(achievementList[i].achievement_name))
 			{
-				float percent = ((float)objectCount / (float)achievementList[i].goal) * 100;
+				float percent = ((float)objectCount / achievementList[i].goal) * 100;
 				if(Application.platform == RuntimePlatform.IPhonePlayer)
 				{
 					percent += UM_GameServiceManager.Instance.GetAchievementProgress(achievementList[i].achievement_name);
