@@ -74,12 +74,12 @@ public static class Scenes
 	{
 		foreach(int key in GameDataManager.Instance.getItemKeyList())
 		{
-			GameObject paper = Engine.Prefab("item_object_" + key);
+			GameObject paper = Engine.Prefab(GameDataManager._itemObjectFirstName + key);
 			paper.tag = "Paper";
 			paper.AddComponent<PaperObject>();
 			paper.AddComponent<Rigidbody>();
 			paper.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 0.2f);
-			Engine.AddAsset("Prefabs/ShootObjects/item_object_" + key, paper);
+			Engine.AddAsset(GameDataManager._itemPrefabFileName + key, paper);
 		}
 		Add<GamePoolManager>("GamePoolManager");
 

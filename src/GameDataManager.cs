@@ -5,9 +5,9 @@ using LitJson;
 
 public class GameDataManager {
 
-	private const string _itemObjectFirstName = "item_object_";
+	public const string _itemObjectFirstName = "item_object_";
 	private const string _balancingJsonFileName = "GameBalancingData/GameBalancing"; //JSON
-	private const string _itemPrefabFileName = "Prefabs/ShootObjects/item_object_";
+	public const string _itemPrefabFileName = "Prefabs/ShootObjects/item_object_";
 
 	private const string TAG_COLLECTION_SCORE_KEY = "CollectionKey"; //수집아이템의 수집점수
 	private const string TAG_COLLECTION_SCORE_LAST_KEY = "LastCollectionScore"; //수집아이템의 마지막 수집점수 (메인용)

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 
 public class GamePoolManager : CSingletonMonobehaviour<GamePoolManager>
 {
-	private const string _itemObjectFirstName = "item_object_";
-	private const string _itemPrefabFileName = "Prefabs/ShootObjects/item_object_";
-
 	// Papers put back and waiting, inactive.
 	private List<GameObject> _paperList = new List<GameObject>();
 
 	public GameObject getPaperObject(int key)
 	{
-		string name = _itemObjectFirstName + key;
+		string name = GameDataManager._itemObjectFirstName + key;
 		GameObject obj = _paperList.Find(paper => paper != null && paper.name == name);
 		if(obj != null)
 		{
@@ -19,7 +16,7 @@ public class GamePoolManager : CSingletonMonobehaviour<GamePoolManager>
 			return obj;
 		}
 
-		obj = (GameObject)Instantiate(Resources.Load(_itemPrefabFileName + key));
+		obj = (GameObject)Instantiate(Resources.Load(GameDataManager._itemPrefabFileName + key));
 		obj.name = name;
 		return obj;
 	}
