@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-public class JobTests : GameTest
+public class FeatureTests : GameTest
 {
 	[Fact]
 	public void BootGoesThroughSplashAndSignInToTheTitle()
