@@ -88,8 +88,8 @@ public class GameDataManager {
 			string jsonText = jsonTextFile.ToString();
 			if (jsonText != null) 
 			{
-				var jsonString = JsonMapper.ToObject(jsonText);
-				var balanceData = jsonString["balancing_data"];
+				var jsonData = JsonMapper.ToObject(jsonText);
+				var balanceData = jsonData["balancing_data"];
 
 
 				// ------------------------------------------------------
@@ -103,8 +103,7 @@ public class GameDataManager {
 					// Each element is re-serialized and mapped to the typed class; the XOR-backed
 					// private fields are filled only through their public setters.
 					string levelJsonData = JsonMapper.ToJson( levelDataData[i] );
-					LevelData strResource = JsonMapper.ToObject<LevelData>(levelJsonData);
-					_levelDataList[i] = strResource;
+					_levelDataList[i] = JsonMapper.ToObject<LevelData>(levelJsonData);
 				}
 
 				// ------------------------------------------------------
@@ -116,10 +115,10 @@ public class GameDataManager {
 				for (int i=0; i < itemData.Count; ++i)
 				{
 					string itemJsonData = JsonMapper.ToJson( itemData[i] );
-					ItempData strResource = JsonMapper.ToObject<ItempData>(itemJsonData);
+					ItempData item = JsonMapper.ToObject<ItempData>(itemJsonData);
 					// Dictionary.Add throws on a duplicate itemId, so ids in the JSON must be
 					// unique.
-					_itemList.Add( strResource.itemId, strResource );
+					_itemList.Add( item.itemId, item );
 				}
 			}
 		}
