@@ -43,9 +43,9 @@ public class PaperObject : MonoBehaviour {
 		velocity = new Vector3(_angle * 0.1f, velocity.y, velocity.z);
 		
 		this.GetComponent<Rigidbody>().velocity = velocity;
-        Vector3 test = this._targetObj.transform.position - this.gameObject.transform.position;
+        Vector3 toTarget = this._targetObj.transform.position - this.gameObject.transform.position;
         // appying torque to make the obstacle rotate.
-		this.GetComponent<Rigidbody>().AddTorque(test.x, test.y, test.z, ForceMode.Force);
+		this.GetComponent<Rigidbody>().AddTorque(toTarget.x, toTarget.y, toTarget.z, ForceMode.Force);
 		
 		StartCoroutine(this.moveSlerp());
 	}
