@@ -30,8 +30,8 @@ public class CollectionPopup : MonoBehaviour {
 
         while(this._isTimeOver){
             this._moveTime = this._closeWaitTime - (Time.time - this._startTime) * 1f;
-            float warring = this._moveTime / this._closeWaitTime * 100;
-            this._progressBar.value = warring * 0.01f;
+            float percent = this._moveTime / this._closeWaitTime * 100;
+            this._progressBar.value = percent * 0.01f;
 
             if(this._moveTime <= 0){
                 this._isTimeOver = false;
