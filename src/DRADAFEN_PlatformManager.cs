@@ -69,10 +69,6 @@ public class DRADAFEN_PlatformManager : CSingletonMonobehaviour<DRADAFEN_Platfor
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		
 		tex.Apply();
-		
-		byte[] bytes = tex.EncodeToPNG();
-
-		string bytesString  = System.Convert.ToBase64String(bytes);
 
 		// On Android only the text with the store link is shared; on other platforms only the
 		// screenshot is shared, with empty text.
